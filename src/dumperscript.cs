@@ -624,8 +624,8 @@ public class dumperscript : MonoBehaviour
 	{
 	bool focus  = true;//just for control camera
 	if(!audio.isPlaying)audio.Play();
-	// The +1 lets the counter reach timeDuration on whole seconds. The time-over check below
-	// compares with ==, so it relies on startTime landing exactly on that value.
+	// The +1 lets the counter reach timeDuration on whole seconds. After a resume timeDuration
+	// need not be whole, so the time-over check below fires once startTime reaches it.
 	startTime = (int)(Time.timeSinceLevelLoad+1);
 	
 	labels.fontSize  = TimerFormat.getFontSize (22); //new function for time format
@@ -697,9 +697,8 @@ public class dumperscript : MonoBehaviour
 	
 	GUI.EndGroup();
 	
-	// The check is exact equality between a double and an int. It can only fire on the one call
-	// where the rounded elapsed seconds match timeDuration exactly.
-	if(timeDuration == startTime)
+	// Time is over once the rounded-up elapsed seconds reach timeDuration.
+	if(timeDuration <= startTime)
 	{
 	Time.timeScale  = 0.0f;
 	timeOver = true;

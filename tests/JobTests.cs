@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 // The engine stand-in's state is static, so the tests run one at a time.
@@ -150,5 +152,106 @@ public class JobTests
 		Assert.Contains("cameras: parkingcar/top_Camera\n", Feed("click 760 40", "run 1 0.5"));
 		Assert.Contains("cameras: Camera, parkingcar/Side_Camera\n", Feed("click 760 40", "run 1 0.5"));
 		Assert.Contains("cameras: parkingcar/Camera\n", Feed("click 760 40", "run 1 0.5"));
+	}
+
+	static int Count(string printed, string line) { return Regex.Matches(printed, Regex.Escape(line)).Count; }
+
+	static string LastFrame(string printed) { return printed.Substring(printed.LastIndexOf("==")); }
+
+	// Dialog buttons at the reference layout's GUI points: left, middle and right of the success and
+	// pause dialogs, and left and right of the crash and time-over dialogs.
+	const string Left = "click 260 225", Middle = "click 400 225", Right = "click 540 225", FailLeft = "click 325 225", FailRight = "click 475 225";
+
+	[Fact]
+	public void CountdownRunsOutIntoTheTimeOverDialogAlsoAfterAPauseAndResume()
+	{
+		Example.Begin("level1");
+		Assert.Contains("\"Time : 02:30\"", Feed("run 20 0.5"));
+		string shown = Feed("run 296 0.5");
+		Assert.DoesNotContain("popupfail_bg", shown);
+		shown = Feed("run 2 0.5");
+		Assert.Contains("popupfail_bg", LastFrame(shown));
+		Assert.Contains("replaypause_btn", LastFrame(shown));
+		Assert.Contains("menucomp_btn", LastFrame(shown));
+		Assert.Equal(1, Count(shown + Feed("run 2 0.5"), "ad: HZInterstitialAd.show"));
+
+		Example.Begin("level1");
+		// Paused at 10.5 seconds, resumed, and the time still runs out.
+		Feed("run 20 0.5", "click 40 40", "run 3 0.5", Right, "run 1 0.5");
+		Assert.Equal(1, Time.timeScale);
+		shown = Feed("run 400 0.5");
+		Assert.Contains("popupfail_bg", LastFrame(shown));
+		Assert.Equal(1, Count(shown, "ad: HZInterstitialAd.show"));
+	}
+
+	[Fact]
+	public void PauseShowsTheDialogOnceAskedForAdAndResumeRestartMenuAndEscapeWork()
+	{
+		Example.Begin("level1");
+		string shown = Feed("click 40 40", "run 1 0.5");
+		Assert.Contains("pause_bg", LastFrame(shown));
+		Assert.DoesNotContain("pause_bg", LastFrame(Feed(Right, "run 2 0.5")));
+		Assert.Equal(1, Time.timeScale);
+		shown += Feed("key Escape", "run 1 0.5");
+		Assert.Contains("pause_bg", LastFrame(shown));
+		Assert.Equal(1, Count(shown, "ad: AdController.loadAd\n"));
+		Feed(Middle, "run 1 0.5");
+		Assert.Equal("level1", Application.loadedLevelName);
+		Assert.False(Truck.isPaused);
+		Feed("unkey Escape", "run 1 0.5", "key Escape", "run 1 0.5");
+		Assert.True(Truck.isPaused);
+		Feed("unkey Escape", "run 1 0.5", "key Escape", "run 1 0.5");
+		Assert.Equal("menu", Application.loadedLevelName);
+
+		Example.Begin("level2");
+		Feed("click 40 40", "run 1 0.5", Left, "run 1 0.5");
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ParkingCompletesTheLevelSavesTheUnlockAndItsDialogLeadsOn()
+	{
+		Example.Begin("level1");
+		Assert.DoesNotContain("popupcomplete_bg", Feed("move 0.6 20", "run 1 0.5"));
+		string shown = Feed("move 0.3 19.6", "run 2 0.5");
+		Assert.Contains("popupcomplete_bg", LastFrame(shown));
+		Assert.Equal(1, Count(shown, "ad: AdController.loadAd\n"));
+		Assert.Contains("LockedLevel2=2", File.ReadAllText("PlayerPrefs.txt"));
+		Feed(Right, "run 1 0.5");
+		Assert.Equal("level2", Application.loadedLevelName);
+		Feed("move 0 20", "run 1 0.5", Middle, "run 1 0.5");
+		Assert.Equal("level2", Application.loadedLevelName);
+		Assert.False(Truck.levelCompleted);
+		Feed("move 0 20", "run 1 0.5", Left, "run 1 0.5");
+		Assert.Equal("menu", Application.loadedLevelName);
+
+		Example.Begin("level6");
+		shown = Feed("move 0 20", "run 1 0.5", Right, "run 1 0.5");
+		Assert.Contains("popupcomplete_bg", LastFrame(shown));
+		Assert.DoesNotContain("next_btn", shown);
+		Assert.Equal("level6", Application.loadedLevelName);
+		Assert.Contains("LockedLevel7=7", File.ReadAllText("PlayerPrefs.txt"));
+	}
+
+	[Fact]
+	public void CrashShowsTheDialogOnceAskedForAdAndRestartResetsEveryFlag()
+	{
+		Example.Begin("level1");
+		Assert.DoesNotContain("popupfail_bg", Feed("hit wall", "run 1 0.5"));
+		Feed("touch 0 " + Fast, "touch 1 " + Pedal, "run 1 0.5");
+		string shown = Feed("hit car", "run 2 0.5");
+		Assert.Contains("Car-Crash-Sound (one shot)", shown);
+		Assert.Contains("popupfail_bg", LastFrame(shown));
+		Assert.Equal(1, Count(shown, "ad: HZInterstitialAd.show"));
+		Feed("lift 0", "lift 1", "run 1 0.5", FailLeft, "run 1 0.5");
+		Assert.Equal("level1", Application.loadedLevelName);
+		Assert.False(dumperscript.isCrashed);
+		Assert.True(dumperscript.slowbool);
+		Assert.False(dumperscript.fastbool);
+		Assert.False(dumperscript.ForwardButtonPressed);
+		Assert.Equal(0, dumperscript.simplevaue);
+		Assert.Contains("popupfail_bg", Feed("hit crash_collider", "run 1 0.5"));
+		Feed(FailRight, "run 1 0.5");
+		Assert.Equal("menu", Application.loadedLevelName);
 	}
 }
