@@ -79,8 +79,8 @@ public static class Example
 	{
 		foreach (GameObject o in objects.ToArray())
 			foreach (Component c in o.components.ToArray())
-				if (o.active && c is MonoBehaviour && ((MonoBehaviour)c).enabled && c.GetType().GetMethod(message) != null)
-					c.GetType().GetMethod(message).Invoke(c, args);
+				if (o.active && c is MonoBehaviour && ((MonoBehaviour)c).enabled)
+					c.GetType().GetMethod(message)?.Invoke(c, args);
 	}
 
 	// One frame of the given seconds: clock, input, Update, OnGUI, then a pending level load.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -154,7 +153,7 @@ public class JobTests
 		Assert.Contains("cameras: parkingcar/Camera\n", Feed("click 760 40", "run 1 0.5"));
 	}
 
-	static int Count(string printed, string line) { return Regex.Matches(printed, Regex.Escape(line)).Count; }
+	static int Count(string printed, string line) { return printed.Split(line).Length - 1; }
 
 	static string LastFrame(string printed) { return printed.Substring(printed.LastIndexOf("==")); }
 
