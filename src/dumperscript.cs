@@ -495,7 +495,7 @@ public class dumperscript : MonoBehaviour
 		}
 		
 		// The success branch runs only while not crashed and not paused. A crash that happens on
-		// the same frame as parking gives neither success nor the crash dialog.
+		// the same frame as parking, or while parked, gives the crash dialog.
 		if(levelCompleted == true && isCrashed == false && !isPaused)
 		{
 		Time.timeScale  = 0.0f;
@@ -548,7 +548,7 @@ public class dumperscript : MonoBehaviour
 		
 		
 		}
-		else if(isCrashed == true && !isPaused && !levelCompleted)
+		else if(isCrashed == true && !isPaused)
 		{
 		Debug.Log("crashed");
 		transform.rigidbody.Sleep();
@@ -624,8 +624,8 @@ public class dumperscript : MonoBehaviour
 	{
 	bool focus  = true;//just for control camera
 	if(!audio.isPlaying)audio.Play();
-	// The +1 lets the counter reach timeDuration on whole seconds. After a resume timeDuration
-	// need not be whole, so the time-over check below fires once startTime reaches it.
+	// The +1 lets the counter reach timeDuration on whole seconds. The time-over check below
+	// fires once startTime reaches it.
 	startTime = (int)(Time.timeSinceLevelLoad+1);
 	
 	labels.fontSize  = TimerFormat.getFontSize (22); //new function for time format
@@ -894,8 +894,8 @@ public class dumperscript : MonoBehaviour
 	gmstate = gamestate.play;
 	audio.Play();
 	// On resume, the seconds spent paused are added to the duration so the countdown does not lose
-	// them. timer holds the elapsed whole seconds from when the pause began.
-	timeDuration += Time.timeSinceLevelLoad - timer;
+	// them. timer holds the elapsed whole seconds from when the pause began, counted as startTime is.
+	timeDuration += (int)(Time.timeSinceLevelLoad+1) - timer;
 	
 	}
 	if (GUI.Button(new Rect(GetWidth(345), GetHeight(170), GetWidth(110) , GetHeight(110)),"", RestartButtonStyle))

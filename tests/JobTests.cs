@@ -175,10 +175,12 @@ public class JobTests
 		Assert.Equal(1, Count(shown + Feed("run 2 0.5"), "ad: HZInterstitialAd.show"));
 
 		Example.Begin("level1");
-		// Paused at 10.5 seconds, resumed, and the time still runs out.
+		// Paused at 10.5 and 20.5 seconds and resumed: the time runs out at 159 seconds all the same.
 		Feed("run 20 0.5", "click 40 40", "run 3 0.5", Right, "run 1 0.5");
 		Assert.Equal(1, Time.timeScale);
-		shown = Feed("run 400 0.5");
+		Feed("run 19 0.5", "click 40 40", "run 3 0.5", Right, "run 1 0.5");
+		Assert.DoesNotContain("popupfail_bg", Feed("run 276 0.5"));
+		shown = Feed("run 2 0.5");
 		Assert.Contains("popupfail_bg", LastFrame(shown));
 		Assert.Equal(1, Count(shown, "ad: HZInterstitialAd.show"));
 	}
