@@ -187,7 +187,6 @@ using UnityEngine;
 			brake = false;
 			dumperscript.BrakeButtonPressed = false;
 			dumperscript.brakevaue = 0;
-			dumperscript.brakevaue = 0;
 		}
 		Vector2 directional = touch.position - firstTouch.position;
 		directional /= totalTime;

@@ -272,7 +272,7 @@ public class dumperscript : MonoBehaviour
 		{
 		// Hitting anything tagged "car" or "crash_collider" ends the run. The crash sound plays
 		// once for each matching contact point.
-		if (contact.otherCollider.tag.Equals("car") || contact.otherCollider.tag.Equals("crash_collider") || contact.otherCollider.tag.Equals("crash_collider"))
+		if (contact.otherCollider.tag.Equals("car") || contact.otherCollider.tag.Equals("crash_collider"))
 		{
 			
 			
