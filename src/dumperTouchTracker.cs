@@ -115,8 +115,6 @@ using UnityEngine;
 	{
 		this.touch = touch;
 		
-		Vector2 position = new Vector2(touch.position.x, Screen.height - touch.position.y);
-		
 		//till touch is ending set perticulor things as 'true'
 		isDirty = true;
 		
@@ -188,8 +186,6 @@ using UnityEngine;
 			dumperscript.BrakeButtonPressed = false;
 			dumperscript.brakevaue = 0;
 		}
-		Vector2 directional = touch.position - firstTouch.position;
-		directional /= totalTime;
 	}
 	[System.Serializable]
 	public enum eDirections 

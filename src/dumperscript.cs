@@ -622,7 +622,6 @@ public class dumperscript : MonoBehaviour
 	
 	public void playstate()
 	{
-	bool focus  = true;//just for control camera
 	if(!audio.isPlaying)audio.Play();
 	// The +1 lets the counter reach timeDuration on whole seconds. The time-over check below
 	// fires once startTime reaches it.
@@ -665,13 +664,13 @@ public class dumperscript : MonoBehaviour
 	{
 	// Exactly one gear flag must be true for a gear graphic to show. Any other mix draws no gear
 	// and leaves the engine settings unchanged.
-	if(isParkingGear == true && fastbool == focus && mediambool ==false && slowbool == false && reversebool == false)
+	if(isParkingGear == true && fastbool == true && mediambool ==false && slowbool == false && reversebool == false)
 	{
 	GUI.Box(fastbtnRect , "fast");
 	GUI.DrawTexture(Gear , fastBtn );//for pafking button
 	setEnginSetting ();
 	}
-	else if(isParkingGear == true && fastbool == false && mediambool == focus && slowbool == false && reversebool == false)
+	else if(isParkingGear == true && fastbool == false && mediambool == true && slowbool == false && reversebool == false)
 	{
 	GUI.Box(mediambtnRect , "mediam");
 	
@@ -679,7 +678,7 @@ public class dumperscript : MonoBehaviour
 	setEnginSetting ();
 	
 	}
-	if(isParkingGear == true && fastbool == false && mediambool ==false && slowbool == focus  && reversebool == false)
+	if(isParkingGear == true && fastbool == false && mediambool ==false && slowbool == true  && reversebool == false)
 	{
 	GUI.Box(tglbtnParkingRect , "slow");
 	
@@ -687,7 +686,7 @@ public class dumperscript : MonoBehaviour
 	setEnginSetting ();
 	}
 	
-	else if( isParkingGear == false && fastbool == false && mediambool == false && slowbool ==false && reversebool == focus)
+	else if( isParkingGear == false && fastbool == false && mediambool == false && slowbool ==false && reversebool == true)
 	{
 	GUI.Box(ReverseRect , "reverse");
 	GUI.DrawTexture(Gear , ReverseToggleBtn );//for pafking button
