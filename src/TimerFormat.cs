@@ -8,8 +8,8 @@ public class TimerFormat
 	// Scales a size from the 800-wide reference layout to the screen, as dumperscript.GetWidth does.
 	public static int getFontSize(int value)
 	{
-		float twip = (value*100/800f);
-		return (int)(Screen.width*twip/100);
+		float percent = (value*100/800f);
+		return (int)(Screen.width*percent/100);
 	}
 	
 	// 160 seconds gives "02:40".

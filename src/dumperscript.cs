@@ -471,16 +471,16 @@ public class dumperscript : MonoBehaviour
 	{
 	// Converts a y value from the 480-high reference layout to real pixels. On a 960-high screen,
 	// GetHeight(240) returns 480. The result is truncated to an int.
-	float twip=(value*100/480);
-	return (int)(Screen.height*twip/100);
+	float percent=(value*100/480);
+	return (int)(Screen.height*percent/100);
 	}
 	
 	public int GetWidth(float value)
 	{
 	// Converts an x value from the 800-wide reference layout. On a 1600-wide screen, GetWidth(720)
 	// returns 1440.
-	float twip = (value*100/800);
-	return (int)(Screen.width*twip/100);
+	float percent = (value*100/800);
+	return (int)(Screen.width*percent/100);
 	}
 	
 	public void showgui()
